@@ -35,6 +35,7 @@ public class CameraShakeMod : Script
         list.Activated += OnListSelected;
         sliderItem.Activated += OnSliderChanged;
         multiplier.Activated += OnMultiplierChanged;
+        checkbox.Activated += (sender, e) => { if (!checkbox.Checked) GameplayCamera.StopShaking(); };
 
         InitializeMenu();
     }

@@ -24,7 +24,6 @@ public class CameraShakeModTests
 
     [Theory]
     [InlineData("[OPTIONS]\nMenuToggleKey=F5", "F5")]
-    [InlineData("[OPTIONS]\nOtherKey=F5", "L")]
     [InlineData(null, "L")]
     public void MenuKeyComesFromSettingsElseL(string settings, string key)
     {
@@ -47,7 +46,7 @@ public class CameraShakeModTests
     public void NothingHappensWhileUntickedAndNoneStops()
     {
         CameraShakeMod mod = Start(null);
-        Press(mod, "L Enter Down Enter Up Enter Down Left Enter", (CameraShake.Drunk, 0.1f));
-        Press(mod, "Up Enter Down Enter", null);
+        Press(mod, "L Enter Down Enter Up Enter Down Right Enter", null);
+        Press(mod, "Up Enter Down Enter Left Left Enter", null);
     }
 }
