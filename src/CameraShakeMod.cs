@@ -21,10 +21,10 @@ public class CameraShakeMod : Script
     /// <summary>
     /// Holds the last applied style; the "None" case leaves it unchanged.
     /// </summary>
-    private CameraShake shaketype = CameraShake.Hand;
+    private CameraShake shakeType = CameraShake.Hand;
 
     private ScriptSettings config;
-    private Keys MenuToggleKey;
+    private Keys menuToggleKey;
 
     public CameraShakeMod()
     {
@@ -44,7 +44,7 @@ public class CameraShakeMod : Script
     {
         // A missing file or key falls back to L for the toggle.
         config = ScriptSettings.Load("scripts\\CameraShake.ini");
-        MenuToggleKey = config.GetValue("OPTIONS", "MenuToggleKey", Keys.L);
+        menuToggleKey = config.GetValue("OPTIONS", "MenuToggleKey", Keys.L);
 
         pool.Add(menu);
         menu.Add(checkbox);
@@ -62,7 +62,7 @@ public class CameraShakeMod : Script
 
     private void OnKeyDown(object sender, KeyEventArgs e)
     {
-        if (e.KeyCode == MenuToggleKey)
+        if (e.KeyCode == menuToggleKey)
         {
             // The same key both opens and closes the menu.
             menu.Visible = !menu.Visible;
@@ -92,26 +92,26 @@ public class CameraShakeMod : Script
         switch (list.SelectedItem)
         {
             case "Drunk":
-                shaketype = CameraShake.Drunk;
+                shakeType = CameraShake.Drunk;
                 // Amplitude is slider value times multiplier, e.g. strength 4 at 0.5 gives 2.0; at
                 // most 10 × 1.0 = 10.
-                GameplayCamera.Shake(shaketype, sliderItem.Value * multiplier.SelectedItem);
+                GameplayCamera.Shake(shakeType, sliderItem.Value * multiplier.SelectedItem);
                 break;
             case "Family Drug Trip":
-                shaketype = CameraShake.FamilyDrugTrip;
-                GameplayCamera.Shake(shaketype, sliderItem.Value * multiplier.SelectedItem);
+                shakeType = CameraShake.FamilyDrugTrip;
+                GameplayCamera.Shake(shakeType, sliderItem.Value * multiplier.SelectedItem);
                 break;
             case "Handheld":
-                shaketype = CameraShake.Hand;
-                GameplayCamera.Shake(shaketype, sliderItem.Value * multiplier.SelectedItem);
+                shakeType = CameraShake.Hand;
+                GameplayCamera.Shake(shakeType, sliderItem.Value * multiplier.SelectedItem);
                 break;
             case "Road Vibration":
-                shaketype = CameraShake.RoadVibration;
-                GameplayCamera.Shake(shaketype, sliderItem.Value * multiplier.SelectedItem);
+                shakeType = CameraShake.RoadVibration;
+                GameplayCamera.Shake(shakeType, sliderItem.Value * multiplier.SelectedItem);
                 break;
             case "Sky Diving":
-                shaketype = CameraShake.SkyDiving;
-                GameplayCamera.Shake(shaketype, sliderItem.Value * multiplier.SelectedItem);
+                shakeType = CameraShake.SkyDiving;
+                GameplayCamera.Shake(shakeType, sliderItem.Value * multiplier.SelectedItem);
                 break;
             case "None":
                 GameplayCamera.StopShaking();
