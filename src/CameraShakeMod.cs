@@ -32,9 +32,9 @@ public class CameraShakeMod : Script
         KeyDown += OnKeyDown;
         // The shake is applied only when an item is activated (selected), not when its value is
         // scrolled.
-        list.Activated += OnListSelected;
-        sliderItem.Activated += OnSliderChanged;
-        multiplier.Activated += OnMultiplierChanged;
+        list.Activated += OnListActivated;
+        sliderItem.Activated += OnSliderActivated;
+        multiplier.Activated += OnMultiplierActivated;
         checkbox.Activated += (sender, e) => { if (!checkbox.Checked) GameplayCamera.StopShaking(); };
 
         InitializeMenu();
@@ -69,17 +69,17 @@ public class CameraShakeMod : Script
         }
     }
 
-    private void OnListSelected(object sender, EventArgs e)
+    private void OnListActivated(object sender, EventArgs e)
     {
         ApplyShakeEffect();
     }
 
-    private void OnMultiplierChanged(object sender, EventArgs e)
+    private void OnMultiplierActivated(object sender, EventArgs e)
     {
         ApplyShakeEffect();
     }
 
-    private void OnSliderChanged(object sender, EventArgs e)
+    private void OnSliderActivated(object sender, EventArgs e)
     {
         ApplyShakeEffect();
     }
